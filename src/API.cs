@@ -418,10 +418,12 @@ namespace QCA
         }
 
         /// <summary>
-        /// ProfileID, Line1 and Line2 are not copied; Other keeps its own.
+        /// ProfileID is not copied; Other keeps its own.
         /// </summary>
         public void CopyTo(InstrProfile Other)
         {
+            Other.Line1 = Line1;
+            Other.Line2 = Line2;
             Other.Iset = Iset;
             Other.Ilim = Ilim;
             Other.Vlim = Vlim;
