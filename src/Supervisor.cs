@@ -44,6 +44,11 @@ namespace QCA
         protected Intersection<string, string> m_Subscriptions;
 
         /// <summary>
+        /// Published data points, by DataPath.  Mutex protected like the subscription table.
+        /// </summary>
+        protected Dictionary<string, IDataPoint> m_Published;
+
+        /// <summary>
         /// Resource access lock.
         /// </summary>
         protected Mutex m_ResourceLock;
@@ -117,6 +122,27 @@ namespace QCA
         {
             m_ResourceLock = new Mutex(false);
             m_Resources = new Dictionary<string, IModule>();
+            m_Subscriptions = new Intersection<string, string>();
+            m_Published = new Dictionary<string, IDataPoint>();
+        }
+
+        /// <summary>
+        /// Implementation of all detach operations: frees the module's ID.
+        /// </summary>
+        protected void m_Detach(IModule mod)
+        {
+            m_ResourceLock.WaitOne();
+
+            if (m_Resources.Remove(mod.ResourceID))
+            {
+                // A display's subscriptions go with it.
+                foreach (string path in m_Subscriptions.GetBList(mod.ResourceID))
+                {
+                    m_Subscriptions.Diverge(mod.ResourceID, path);
+                }
+            }
+
+            m_ResourceLock.ReleaseMutex();
         }
 
         /// <summary>
@@ -154,19 +180,19 @@ namespace QCA
         }
 
         /// <summary>
-        /// Not yet implemented.
+        /// Unregister a Control-Module; its ID is free for the next Attach.
         /// </summary>
         public void Detach(IControlModule Ctl)
         {
-
+            m_Detach(Ctl);
         }
 
         /// <summary>
-        /// Not yet implemented.
+        /// Unregister a Display-Module and drop its subscriptions; its ID is free for the next Attach.
         /// </summary>
         public void Detach(IDisplayModule Dsp)
         {
-
+            m_Detach(Dsp);
         }
 
         /// <summary>
@@ -226,43 +252,75 @@ namespace QCA
         }
 
         /// <summary>
-        /// Not implemented yet.
+        /// Hand a data point to every display subscribed to its DataPath.
         /// </summary>
         public void Update(IDataPoint Pt)
         {
-        
+            m_ResourceLock.WaitOne();
+            string[] ids = m_Subscriptions.GetAList(Pt.DataPath);
+            m_ResourceLock.ReleaseMutex();
+
+            // The displays are called outside the lock, so one may subscribe or detach in turn.
+            foreach (string id in ids)
+            {
+                IDisplayModule D = GetDisplay(id);
+                if (D != null)
+                {
+                    D.UpdateData(Pt);
+                }
+            }
         }
 
         /// <summary>
-        /// Not implemented yet.
+        /// Subscribe a display to the point published under ResourcePath.
         /// </summary>
+        /// <returns>The point, or null if nothing is published under that path.</returns>
         public IDataPoint Subscribe(IDisplayModule Disp, string ResourcePath)
         {
-            return null;
+            IDataPoint Pt = null;
+
+            m_ResourceLock.WaitOne();
+            if (m_Published.TryGetValue(ResourcePath, out Pt))
+            {
+                m_Subscriptions.Intersect(Disp.ResourceID, ResourcePath);
+            }
+            m_ResourceLock.ReleaseMutex();
+
+            return Pt;
         }
 
         /// <summary>
-        /// Not implemented yet.
+        /// End a display's subscription to a data point.
         /// </summary>
         public void Unsubscribe(IDisplayModule Disp, IDataPoint Pt)
         {
-        
+            m_ResourceLock.WaitOne();
+            m_Subscriptions.Diverge(Disp.ResourceID, Pt.DataPath);
+            m_ResourceLock.ReleaseMutex();
         }
 
         /// <summary>
-        /// Not implemented yet.
+        /// Make a data point available to subscribers under its DataPath.
         /// </summary>
         public void Publish(IDataPoint Pt)
         {
-        
+            m_ResourceLock.WaitOne();
+            m_Published[Pt.DataPath] = Pt;
+            m_ResourceLock.ReleaseMutex();
         }
 
         /// <summary>
-        /// Not implemented yet.
+        /// Withdraw a data point, together with every subscription to its DataPath.
         /// </summary>
         public void Unpublish(IDataPoint Pt)
         {
-        
+            m_ResourceLock.WaitOne();
+            m_Published.Remove(Pt.DataPath);
+            foreach (string id in m_Subscriptions.GetAList(Pt.DataPath))
+            {
+                m_Subscriptions.Diverge(id, Pt.DataPath);
+            }
+            m_ResourceLock.ReleaseMutex();
         }
     }
 }
