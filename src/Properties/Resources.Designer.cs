@@ -1,0 +1,32 @@
+namespace QCA.Properties
+{
+    /// <summary>
+    /// Strongly typed access to the images in Resources.resx.
+    /// </summary>
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("QCA.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap ImgDrive
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ImgDrive"); }
+        }
+
+        internal static global::System.Drawing.Bitmap ImgStartScan
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("ImgStartScan"); }
+        }
+    }
+}
