@@ -8,12 +8,15 @@ namespace QCA.Tests
         [Fact]
         public void MainWindowStartsNotConnected()
         {
-            using (var frm = new MainFrm())
+            using (var app = new App())
             {
-                frm.Show();
-                Application.DoEvents();
-                Assert.Equal("LAB QuickConnect Application (Not Connected)", frm.Text);
-                frm.Close();
+                Assert.Equal("LAB QuickConnect Application (Not Connected)", app.Frm.Text);
+                Assert.True(app.Get<Button>("OpenBtn").Enabled);
+                Assert.False(app.Get<Button>("CloseBtn").Enabled);
+                Assert.False(app.Get<GroupBox>("ControlGrp").Visible);
+                TabControl tabs = app.Get<TabControl>("InstrTabs");
+                Assert.Equal(new[] { "Instrument Operation", "Graphing" },
+                    new[] { tabs.TabPages[0].Text, tabs.TabPages[1].Text });
             }
         }
     }
