@@ -245,7 +245,7 @@ namespace QCA
             ScanGraph.ChartAreas[0].AxisX.LabelStyle.Format = "N3";
 
             ScanGraph.ChartAreas[0].AxisY.IsStartedFromZero = true;
-            ScanGraph.ChartAreas[0].AxisY.Maximum = Data.Vlim - 5;
+            ScanGraph.ChartAreas[0].AxisY.Maximum = Data.Vlim;
             ScanGraph.ChartAreas[0].AxisY.Title = "Laser Voltage";
             ScanGraph.ChartAreas[0].AxisY.LabelStyle.Format = "N2";
 
@@ -382,7 +382,7 @@ namespace QCA
                 return ScanStateResult.Error;
 
             try { dDelay = Instr.Delay; }
-            catch { return ScanStateResult.Abort; }
+            catch { UserError = UserErrorEnum.IOError; return ScanStateResult.Error; }
             // Instr.Delay is taken as seconds and given an extra PERIOD_BASE_ENABLE of margin. For
             // example, a delay of 2 s gives 2 × 1000 + 1000 = 3000 ms to see OutputEnabled.
             DelayWaitEnable = dDelay * 1000.0 + PERIOD_BASE_ENABLE;
@@ -514,7 +514,11 @@ namespace QCA
                         Instr.Iset = Config.StepVal(ScanCursor);
                         T0 = DateTime.Now;
                     }
-                    catch { }
+                    catch
+                    {
+                        UserError = UserErrorEnum.IOError;
+                        res = ScanStateResult.Error;
+                    }
                 }
             }
 

@@ -11,9 +11,10 @@ namespace QCA.Tests
     {
         /// <summary>
         /// START SCAN with the sweep 0.1 to 0.3 A in 0.1 A steps, answering the save-file dialog;
-        /// act runs on every tick while the scan window is open and returns true to stop the scan.
+        /// act runs on every tick while the scan window is open and returns true to stop the scan;
+        /// chosen runs once the data file is chosen, before the scan starts.
         /// </summary>
-        static string[] Scan(App app, System.Func<ScanFrm, bool> act, out int points)
+        static string[] Scan(App app, System.Func<ScanFrm, bool> act, out int points, System.Action chosen = null)
         {
             string file = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".txt");
             Ui.Enter(app.Frm, "DispIStopValLbl", "0.3");
@@ -26,6 +27,8 @@ namespace QCA.Tests
                 if (f.GetType().Name == "DialogForm")
                 {
                     f.Controls.OfType<ComboBox>().First(c => c.Text == "data.txt").Text = file;
+                    if (chosen != null)
+                        chosen();
                     f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
                     return true;
                 }
@@ -61,7 +64,7 @@ namespace QCA.Tests
         }
 
         [Fact]
-        public void StopAFaultOrAnInterlockEndTheScanWithItsOwnMessage()
+        public void StopAFaultAnInterlockOrALostLinkEndTheScanWithItsOwnMessage()
         {
             using (var app = new App())
             {
@@ -82,6 +85,9 @@ namespace QCA.Tests
                 }, out points);
                 Assert.Equal("Output current is disabled. The keyswitch is in the locked position.", app.Dialogs.Last);
                 Assert.False(app.Instr.Enable);
+
+                Scan(app, s => false, out points, () => app.Instr.SimLinkLost = true);
+                Assert.Equal("Communication with the instrument has been lost.", app.Dialogs.Last);
             }
         }
     }
