@@ -176,7 +176,7 @@ namespace QCA
 			}
 
 			msg = string.Format("The number must be between {0} and {1}, inclusive, for the {2} input field.",
-								Min.ToString(), Max.ToString(), Inp.Tag.ToString());
+								Min.ToString(), Max.ToString(), Inp.Tag);
 			MessageBox.Show(hWnd, msg, "Input Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			Inp.Focus();
 			Inp.SelectAll();

@@ -51,6 +51,9 @@ namespace QCA.Tests
                 Assert.Equal("Byte value must be 00 <= n <= 0A for the test input field.", dlg.Last);
                 box.Text = "10.06"; Assert.False(Validator.GetInpField(frm, box, 0.0, 10.0, ref d, 1));
                 Assert.Equal("The number must be between 0 and 10, inclusive, for the test input field.", dlg.Last);
+                box.Tag = null; Assert.False(Validator.GetInpField(frm, box, 0.0, 10.0, ref d, 1));
+                Assert.Equal("The number must be between 0 and 10, inclusive, for the  input field.", dlg.Last);
+                box.Tag = "test";
                 box.Text = "::1"; Assert.False(Validator.GetInpField(frm, box, ref ip));
                 Assert.Equal("The address specified in the test field must be a valid IPv4 address.", dlg.Last);
                 Assert.Equal(new object[] { 7, 7u, (byte)7, 7.0, IPAddress.Loopback }, new object[] { i, u, by, d, ip });
