@@ -359,6 +359,13 @@ namespace QCA
                 }
             catch (Exception)
                 {
+                MessageBox.Show(
+                    this,
+                    "Unable to save profile data.",
+                    "Save Error",
+                    MessageBoxButtons.OK,
+                    MessageBoxIcon.Error);
+                UISetFormPrivs();
                 }
             }
 

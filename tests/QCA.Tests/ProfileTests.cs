@@ -20,7 +20,7 @@ namespace QCA.Tests
         }
 
         [Fact]
-        public void AnEditedProfileIsSavedWithItsDescriptionsAndApplied()
+        public void AnEditedProfileIsSavedWithItsDescriptionsAndAppliedAndAFailedSaveSaysSo()
         {
             using (var app = new App())
             {
@@ -50,6 +50,14 @@ namespace QCA.Tests
                 Assert.Equal(0.8, app.Instr.ProfileIset);
                 Assert.Equal(0.8, app.Instr.Iset);
                 Assert.Equal("0.800", app.Get<QCATextBox>("DispSetValLbl").Text);
+
+                Editor(app, ed =>
+                {
+                    Ui.Get<ComboBox>(ed, "ProfileCmb").SelectedIndex = 3;
+                    app.Instr.SimLinkLost = true;
+                    Ui.Click(ed, "SaveBtn");
+                    Assert.Equal("Unable to save profile data.", app.Dialogs.Last);
+                });
             }
         }
 
