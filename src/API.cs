@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using Wavelength.Instrument.IO;
 
@@ -186,7 +187,7 @@ namespace QCA
           , FLD_SIZE = "($FONT_SIZE)"
           , STR_STYLE = "<style type=\"text/css\">($CONTENT)</style>"
           , STR_TEMPL = "a:active, a:visited { color: blue; } "
-                      + "body, p, td, div { font-family: \"($FONT_FAMILY)\"; font-size: \"($FONT_SIZE)pt\"; }"
+                      + "body, p, td, div { font-family: \"($FONT_FAMILY)\"; font-size: ($FONT_SIZE)pt; }"
         ;
         /// <summary>
         /// Gets or sets the Font to be used in selecting Style information
@@ -200,8 +201,8 @@ namespace QCA
         {
             string s = string.Empty;
             s = STR_TEMPL.Replace(FLD_FAMILY, Font.Name);
-            // The size uses the current culture's number format, e.g. 8.25 for an 8.25 pt font.
-            s = s.Replace(FLD_SIZE, Font.SizeInPoints.ToString());
+            // The size uses the invariant number format, e.g. 8.25 for an 8.25 pt font.
+            s = s.Replace(FLD_SIZE, Font.SizeInPoints.ToString(CultureInfo.InvariantCulture));
             return STR_STYLE.Replace(FLD_CONTENT, s);
         }
     }

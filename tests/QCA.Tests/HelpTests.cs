@@ -30,7 +30,7 @@ namespace QCA.Tests
             {
                 string html = new HtmlPage(lbl, "T", "one\ntwo").ToHtml();
                 Assert.StartsWith("<html><head><title></title><style type=\"text/css\">", html);
-                Assert.Contains("font-family: \"" + lbl.Font.Name + "\"; font-size: \"9pt\";", html);
+                Assert.Contains("font-family: \"" + lbl.Font.Name + "\"; font-size: 9pt;", html);
                 Assert.EndsWith("<body><p><b>T</b></p><p>one<br>two</p></body></html>", html);
             }
         }
