@@ -100,6 +100,16 @@ namespace QCA
 
             base.OnClick(e);
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (disposing)
+            {
+                m_ImgChecked.Dispose();
+                m_ImgUnchecked.Dispose();
+            }
+        }
         #endregion
 
     }
