@@ -842,7 +842,7 @@ namespace QCA
                 }
             }
 
-            return false;
+            return true;
         }
         //
         // Show the configuration profile editor with configuration data from the instrument
