@@ -179,7 +179,7 @@ namespace QCA
         public HtmlStyle(Control Parent)
         {
             // Only the font is kept; later font changes on the parent are not followed.
-            Font = (Font)Parent.Font;
+            Font = Parent.Font;
         }
         protected const string
             FLD_CONTENT = "($CONTENT)"

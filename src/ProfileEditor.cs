@@ -301,7 +301,7 @@ namespace QCA
             p.CopyTo(Profiles[ProfileCmb.SelectedIndex]);
 
             // get flags from all profiles
-            uint flags = (uint)0;
+            uint flags = 0;
             // The instrument takes one flags word for all profiles, so the flags of every profile
             // are OR-ed together. This runs after CopyTo so the edited profile's new block
             // settings are included.
