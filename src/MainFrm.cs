@@ -1432,8 +1432,8 @@ namespace QCA
 
             DispImonVal.Text    = String.Format(FORMAT_IMON_UNITS, imon);
             GraphImonTxt.Text   = String.Format(FORMAT_IMON, imon);
-            DispVmonVal.Text    = String.Format("{0:N2} V", vmon);
-            GraphVmonTxt.Text   = String.Format("{0:N2}", vmon);
+            DispVmonVal.Text    = String.Format(FORMAT_VMON_UNITS, vmon);
+            GraphVmonTxt.Text   = String.Format(FORMAT_VMON, vmon);
             startTime           = 0.0;
 
             if (GraphImonChk.Checked)

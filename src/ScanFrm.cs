@@ -153,8 +153,8 @@ namespace QCA
             CancelBtn.Enabled = (bScanMsg && !AbortScan);
             CloseBtn.Enabled = (!bScanMsg);
 
-            ImonTxt.Text = string.Format("{0:N4}", Data.Imon);
-            VmonTxt.Text = string.Format("{0:N2}", Data.Vmon);
+            ImonTxt.Text = string.Format(MainFrm.FORMAT_IMON, Data.Imon);
+            VmonTxt.Text = string.Format(MainFrm.FORMAT_VMON, Data.Vmon);
 
             ImonLbl.Visible = bScanUI;
             ImonTxt.Visible = bScanUI;
