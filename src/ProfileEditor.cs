@@ -165,7 +165,7 @@ namespace QCA
 
             bool is_locked = Flags.IsPwdLocked;
 
-            bool is_default = p.ProfileID == 0;
+            bool is_default = p.ProfileID == MainFrm.PROFILE_FACTORY;
 
             // allow operation
             bool blocked_operation = is_locked && (blocked_save || priv_pulse);
@@ -212,7 +212,7 @@ namespace QCA
             foreach (InstrProfile p in Profiles)
                 {
                 string pd = string.Empty;
-                if (p.ProfileID == 0)
+                if (p.ProfileID == MainFrm.PROFILE_FACTORY)
                     pd = "Profile 0: Factory Default";
                 else
                     pd = string.Format("Profile {0}", p.ProfileID);
