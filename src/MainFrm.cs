@@ -1894,7 +1894,7 @@ namespace QCA
             HelpShow(HelpEnum.HelpAdvanced);
         }
 
-        private void CtlDelayTxt_MouseEnter(object sender, EventArgs e)
+        private void DispDelayVal_MouseEnter(object sender, EventArgs e)
         {
             HelpShow(HelpEnum.HelpDelay);
         }
@@ -2872,7 +2872,7 @@ namespace QCA
             this.DispDelayVal.TabPressed += new System.EventHandler<System.Windows.Forms.PreviewKeyDownEventArgs>(this.QCAText_Tab);
             this.DispDelayVal.Enter += new System.EventHandler(this.QCAText_Enter);
             this.DispDelayVal.Leave += new System.EventHandler(this.QCAText_Leave);
-            this.DispDelayVal.MouseEnter += new System.EventHandler(this.CtlDelayTxt_MouseEnter);
+            this.DispDelayVal.MouseEnter += new System.EventHandler(this.DispDelayVal_MouseEnter);
             //
             // DispStopUnits
             //
